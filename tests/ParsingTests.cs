@@ -118,6 +118,39 @@ public class ParsingTests
     }
 
     [Fact]
+    public void PositionsMovePastLineBreaks()
+    {
+        FSharpFunc<char, bool> digit = FSharpFunc<char, bool>.FromConverter(isDigit);
+        Assert.Equal(OkConsumed('1', "2", 3, 8), Run(satisfy(digit), "12", 3, 7));
+        Assert.Equal(OkConsumed('\n', "x", 4, 0), Run(satisfy(FSharpFunc<char, bool>.FromConverter(isWhiteSpace)), "\nx", 3, 7));
+        Assert.Equal(Tuple.Create(4, 0), add_row.Invoke(Tuple.Create(3, 7)));
+        Assert.Equal(OkConsumed("\n", "", 1, 0), Run(pstring("\n"), "\n", 0, 4));
+        Assert.Equal(OkConsumed("a\r\nb", "", 1, 1), Run(pstring("a\r\nb"), "a\r\nb"));
+        Assert.Equal(OkConsumed("a\nb", "", 1, 1), Run(manySatisfy(FSharpFunc<char, bool>.FromConverter(c => true)), "a\nb"));
+    }
+
+    [Fact]
+    public void ConsumedMarksFollowTheInputRead()
+    {
+        Assert.Equal(OkConsumed("", "abc", 0, 1), skipCharsTillString(";", true, 10, ";abc", Tuple.Create(0, 0)));
+        Assert.Equal(OkEmpty("", ";abc", 0, 0), skipCharsTillString(";", false, 10, ";abc", Tuple.Create(0, 0)));
+        var letters = manyTill(satisfy(FSharpFunc<char, bool>.FromConverter(isLetter)), eof);
+        Assert.Equal(FailConsumed<FSharpList<char>>("1", 0, 2), Run(op_LessBarGreater(letters, preturn(FSharpList<char>.Empty)), "ab1"));
+        Assert.Equal(OkConsumed(List('a', 'b'), "", 0, 2), Run(letters, "ab"));
+        Assert.Equal(OkEmpty(List<char>(), "1", 0, 0), Run(op_LessBarGreater(letters, preturn(FSharpList<char>.Empty)), "1"));
+        Assert.Equal(FailEmpty<string>("'//' or '/*' or a white space", 0, 0), Run(Parsing.ParserDefinitions.TokenEnd, "x"));
+        Assert.Equal(OkEmpty("", "x", 0, 1), Run(Parsing.ParserDefinitions.TokenEnd, " x"));
+    }
+
+    [Fact]
+    public void FloatLeavesAnUnfinishedPartUnread()
+    {
+        Assert.Equal(OkConsumed(1.0, ".", 0, 1), Run(Parsing.ParserDefinitions.Float, "1."));
+        Assert.Equal(OkConsumed(1.0, "e", 0, 1), Run(Parsing.ParserDefinitions.Float, "1e"));
+        Assert.Equal(OkConsumed(-1500.0, "", 0, 6), Run(Parsing.ParserDefinitions.Float, "-1.5e3"));
+    }
+
+    [Fact]
     public void TokenRules()
     {
         Assert.Equal(OkEmpty("", "x", 1, 19), Run(spaces, "// a\n /* b /* c */ d */ x"));

@@ -144,8 +144,8 @@ public static partial class Parser
 
         public override Tuple<int, int> Invoke(Tuple<int, int> a)
         {
-            // Adds one to Item1 of the position and keeps Item2 unchanged.
-            return new Tuple<int, int>(a.Item1 + 1, a.Item2);
+            // Adds one to Item1 of the position and starts Item2 again at column 0.
+            return new Tuple<int, int>(a.Item1 + 1, 0);
         }
 
         internal static readonly NextRowFunction Instance = new Parser.NextRowFunction();
@@ -289,9 +289,9 @@ public static partial class Parser
             }
             FSharpOption<char> fSharpOption2 = fSharpOption;
             char value = fSharpOption2.Value;
-            // On a match one character is consumed and the position moves through add_row, not
-            // add_cols; on a mismatch the state is left as it was.
-            return this.pred.Invoke(value) ? Parser.Result<char>.NewOkConsumed(value, new Tuple<string, Tuple<int, int>>(text.Substring(1, text.Length - 1), Parser.add_row.Invoke(pos))) : Parser.Result<char>.NewFailEmpty(text, pos);
+            // On a match one character is consumed and the position moves past it through move (a
+            // column, or a row for a line break); on a mismatch the state is left as it was.
+            return this.pred.Invoke(value) ? Parser.Result<char>.NewOkConsumed(value, new Tuple<string, Tuple<int, int>>(text.Substring(1, text.Length - 1), Parser.move(text.Substring(0, 1), pos))) : Parser.Result<char>.NewFailEmpty(text, pos);
         }
     }
 
@@ -352,11 +352,11 @@ public static partial class Parser
                 // text is "".
                 if (text.Length > 0)
                 {
-                    // The column advances by the length of the match, e.g. "42" from column 5
+                    // The position moves past the match through move, e.g. "42" from column 5
                     // gives column 7.
-                    return Parser.Result<string>.NewOkConsumed(text, new Tuple<string, Tuple<int, int>>("", Parser.add_cols(text.Length, pos)));
+                    return Parser.Result<string>.NewOkConsumed(text, new Tuple<string, Tuple<int, int>>("", Parser.move(text, pos)));
                 }
-                return Parser.Result<string>.NewOkEmpty(text, new Tuple<string, Tuple<int, int>>("", Parser.add_cols(text.Length, pos)));
+                return Parser.Result<string>.NewOkEmpty(text, new Tuple<string, Tuple<int, int>>("", Parser.move(text, pos)));
             }
         }
     }
@@ -589,9 +589,9 @@ public static partial class Parser
             // the same as no match and consumes nothing.
             if (text.StartsWith(this.str))
             {
-                // Columns advance by the literal's length only, so a literal that contains line
-                // breaks leaves the row unchanged.
-                return Parser.Result<string>.NewOkConsumed(this.str, new Tuple<string, Tuple<int, int>>(text.Substring(this.str.Length), Parser.add_cols(this.str.Length, pos)));
+                // The position moves past the literal through move, so a literal that contains
+                // line breaks moves down a row for each.
+                return Parser.Result<string>.NewOkConsumed(this.str, new Tuple<string, Tuple<int, int>>(text.Substring(this.str.Length), Parser.move(this.str, pos)));
             }
             // The failure label is the expected literal in single quotes, e.g. "abc" is reported
             // as 'abc'.

@@ -146,7 +146,7 @@ public static partial class Parser
     }
 
     /// <summary>
-    /// Variant built with many1, meant to need at least one comment or whitespace item.
+    /// Variant built with many1: it needs at least one comment or whitespace item.
     /// </summary>
     internal sealed class SkipWhitespaceAndCommentsAtLeastOne : FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>
     {
@@ -156,8 +156,8 @@ public static partial class Parser
 
         public override Result<string> Invoke(Tuple<string, Tuple<int, int>> st)
         {
-            // Uses many1, yet the result is handled exactly as in SkipWhitespaceAndComments,
-            // including the FailEmpty case.
+            // Uses many1, and the result is handled as in SkipWhitespaceAndComments except for the
+            // FailEmpty case.
             Result<FSharpList<Unit>> result = many1<Unit>(op_LessBarGreater<Unit>(op_LessBarGreater<Unit>(commentLine, commentMultiline()), whiteSpace)).Invoke(st);
             if (result.IsOkEmpty)
             {
@@ -171,9 +171,9 @@ public static partial class Parser
             }
             else if (result.IsFailEmpty)
             {
-                // A FailEmpty from many1 is turned into success at the original state here as
-                // well.
-                return Result<string>.NewOkEmpty("", st);
+                // A FailEmpty from many1 means no item was found, so it stays a failure.
+                Result<FSharpList<Unit>>.FailEmpty failEmpty = (Result<FSharpList<Unit>>.FailEmpty)result;
+                return Result<string>.NewFailEmpty(failEmpty.item1, failEmpty.item2);
             }
             else
             {

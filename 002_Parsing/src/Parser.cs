@@ -26,10 +26,9 @@ public static partial class Parser
             string a = parts.Item1;
             string b = parts.Item2;
             string c = parts.Item3;
-            // Consumed or empty is judged by the text before the marker only. A marker found at
-            // index 0 gives OkEmpty even though the position moves past the marker when skipString
-            // is set.
-            if (a.Length > 0) return Result<string>.NewOkConsumed(a, new Tuple<string, Tuple<int, int>>(c, move(b, p)));
+            // Consumed or empty is judged by the text the position moves past, so a marker found
+            // at index 0 and skipped with skipString counts as consumed.
+            if (b.Length > 0) return Result<string>.NewOkConsumed(a, new Tuple<string, Tuple<int, int>>(c, move(b, p)));
             return Result<string>.NewOkEmpty(a, new Tuple<string, Tuple<int, int>>(c, move(b, p)));
         }
         catch (Exception)
@@ -221,14 +220,15 @@ public static partial class Parser
     /// </summary>
     internal static Result<FSharpList<T>> manyTillRev<T, TEnd>(FSharpList<T> acc, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T>> f, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<TEnd>> pEnd, string state_0, Tuple<int, int> state_1)
     {
+        bool consumed = false;
         while (true)
         {
             Tuple<string, Tuple<int, int>> state = new Tuple<string, Tuple<int, int>>(state_0, state_1);
             Result<TEnd> endResult = pEnd.Invoke(state);
-            // An end match that consumed nothing still ends the loop, and the result keeps the
-            // empty-or-consumed mark of that end match alone, even when items were read before it.
+            // An end match that consumed nothing still ends the loop; the result counts as
+            // consumed when the end match or an item read before it consumed input.
             if (endResult is Result<TEnd>.OkEmpty endEmpty)
-                return Result<FSharpList<T>>.NewOkEmpty(acc, endEmpty.Item2);
+                return consumed ? Result<FSharpList<T>>.NewOkConsumed(acc, endEmpty.Item2) : Result<FSharpList<T>>.NewOkEmpty(acc, endEmpty.Item2);
             if (endResult is Result<TEnd>.OkConsumed endConsumed)
                 return Result<FSharpList<T>>.NewOkConsumed(acc, endConsumed.Item2);
             if (endResult is Result<TEnd>.FailConsumed endFailed)
@@ -248,10 +248,13 @@ public static partial class Parser
             {
                 item = itemConsumed.Item1;
                 next = itemConsumed.Item2;
+                consumed = true;
             }
             else if (itemResult is Result<T>.FailEmpty itemFailEmpty)
             {
-                return Result<FSharpList<T>>.NewFailEmpty(itemFailEmpty.Item1, itemFailEmpty.Item2);
+                // After items that consumed input, the failure is consumed too, so an enclosing
+                // alternative does not backtrack over them.
+                return consumed ? Result<FSharpList<T>>.NewFailConsumed(itemFailEmpty.Item1, itemFailEmpty.Item2) : Result<FSharpList<T>>.NewFailEmpty(itemFailEmpty.Item1, itemFailEmpty.Item2);
             }
             else
             {
