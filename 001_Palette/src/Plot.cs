@@ -28,7 +28,7 @@ namespace FSharpIDD.Plots
         {
             PlotContent that = obj as PlotContent;
             return that != null && that.GetType() == this.GetType()
-                && string.Equals(this.name, that.name)
+                && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<string>(comp, this.name, that.name)
                 && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic<double[]>(comp, this.values, that.values);
         }
 
@@ -36,8 +36,7 @@ namespace FSharpIDD.Plots
         {
             int num = 0;
             num = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<double[]>(comp, this.values) + ((num << 6) + (num >> 2)));
-            int nameHash = (this.name != null) ? this.name.GetHashCode() : 0;
-            return -1640531527 + (nameHash + ((num << 6) + (num >> 2)));
+            return -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic<string>(comp, this.name) + ((num << 6) + (num >> 2)));
         }
 
         public override bool Equals(object obj)

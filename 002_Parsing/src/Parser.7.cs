@@ -193,15 +193,10 @@ public static partial class Parser
         }
 
         /// <summary>
-        /// Orders two values of one case: Success through the helper that is given, two Failures
-        /// by their three strings in field order.
+        /// Orders two Failures by their three strings, in field order.
         /// </summary>
-        private int CompareSameCase(ParserResult<a> that, Func<int> compareSuccesses)
+        private int CompareFailures(ParserResult<a> that)
         {
-            if (this.IsSuccess)
-            {
-                return compareSuccesses();
-            }
             Failure failure = (Failure)this;
             Failure failure2 = (Failure)that;
             int i = string.CompareOrdinal(failure.item1, failure2.item1);
@@ -223,7 +218,11 @@ public static partial class Parser
             {
                 return 1;
             }
-            return this.Tag == obj.Tag ? this.CompareSameCase(obj, () => CompareParserResults<a>(this, obj, null)) : this.Tag.CompareTo(obj.Tag);
+            if (this.Tag != obj.Tag)
+            {
+                return this.Tag.CompareTo(obj.Tag);
+            }
+            return this.IsSuccess ? CompareParserResults<a>(this, obj, null) : this.CompareFailures(obj);
         }
 
         public int CompareTo(object obj)
@@ -238,7 +237,11 @@ public static partial class Parser
             {
                 return 1;
             }
-            return this.Tag == that.Tag ? this.CompareSameCase(that, () => CompareParserResultsWith<a>(comp, this, that, null)) : this.Tag.CompareTo(that.Tag);
+            if (this.Tag != that.Tag)
+            {
+                return this.Tag.CompareTo(that.Tag);
+            }
+            return this.IsSuccess ? CompareParserResultsWith<a>(comp, this, that, null) : this.CompareFailures(that);
         }
 
         public int GetHashCode(IEqualityComparer comp)

@@ -246,13 +246,21 @@ public static partial class Parser
     /// </summary>
     public static FSharpOption<Tuple<int, int>> from_string_first_error<a>(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>> p, string text)
     {
-        Result<a> result = p.Invoke(new Tuple<string, Tuple<int, int>>(text, start_pos));
-        Tuple<string, Tuple<int, int>> state = result is Result<a>.OkEmpty okEmpty ? okEmpty.item2 : (result as Result<a>.OkConsumed)?.item2;
-        if (state != null)
+        Tuple<string, Tuple<int, int>> state;
+        switch (p.Invoke(new Tuple<string, Tuple<int, int>>(text, start_pos)))
         {
-            return state.Item1.Length == 0 ? null : FSharpOption<Tuple<int, int>>.Some(state.Item2);
+            case Result<a>.OkEmpty okEmpty:
+                state = okEmpty.item2;
+                break;
+            case Result<a>.OkConsumed okConsumed:
+                state = okConsumed.item2;
+                break;
+            case Result<a>.FailEmpty failEmpty:
+                return FSharpOption<Tuple<int, int>>.Some(failEmpty.item2);
+            case var failed:
+                return FSharpOption<Tuple<int, int>>.Some(((Result<a>.FailConsumed)failed).item2);
         }
-        return FSharpOption<Tuple<int, int>>.Some(result is Result<a>.FailEmpty failEmpty ? failEmpty.item2 : ((Result<a>.FailConsumed)result).item2);
+        return state.Item1.Length == 0 ? null : FSharpOption<Tuple<int, int>>.Some(state.Item2);
     }
 
     /// <summary>

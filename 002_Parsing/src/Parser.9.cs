@@ -161,18 +161,25 @@ public static partial class Parser
     /// </summary>
     public static ParserResult<a> run<a>(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>> p, string text)
     {
-        Result<a> result = p.Invoke(new Tuple<string, Tuple<int, int>>(text, start_pos));
-        switch (result)
+        string message;
+        Tuple<int, int> position;
+        switch (p.Invoke(new Tuple<string, Tuple<int, int>>(text, start_pos)))
         {
             case Result<a>.OkEmpty okEmpty:
                 return ParserResult<a>.NewSuccess(okEmpty.item1, okEmpty.item2.Item1, okEmpty.item2.Item2);
             case Result<a>.OkConsumed okConsumed:
                 return ParserResult<a>.NewSuccess(okConsumed.item1, okConsumed.item2.Item1, okConsumed.item2.Item2);
+            case Result<a>.FailEmpty failEmpty:
+                message = failEmpty.item1;
+                position = failEmpty.item2;
+                break;
+            case var failed:
+                message = ((Result<a>.FailConsumed)failed).item1;
+                position = ((Result<a>.FailConsumed)failed).item2;
+                break;
         }
-        Tuple<string, Tuple<int, int>> failure = result is Result<a>.FailEmpty failEmpty ? new Tuple<string, Tuple<int, int>>(failEmpty.item1, failEmpty.item2) : new Tuple<string, Tuple<int, int>>(((Result<a>.FailConsumed)result).item1, ((Result<a>.FailConsumed)result).item2);
-        string message = failure.Item1;
-        int row = failure.Item2.Item1;
-        int column = failure.Item2.Item2;
+        int row = position.Item1;
+        int column = position.Item2;
         FSharpFunc<int, FSharpFunc<int, string>> where = new IntFormatterCurry(ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<int, FSharpFunc<int, string>>, Unit, string, string>("row %d, column %d")));
         FSharpFunc<string, FSharpFunc<int, FSharpFunc<int, string>>> whole = new StringIntFormatter(ExtraTopLevelOperators.PrintFormatToString(new PrintfFormat<FSharpFunc<string, FSharpFunc<int, FSharpFunc<int, string>>>, Unit, string, string>("%s at row %d, column %d")));
         return ParserResult<a>.NewFailure(message, where.Invoke(row).Invoke(column), whole.Invoke(message).Invoke(row).Invoke(column));
