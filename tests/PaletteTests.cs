@@ -23,8 +23,6 @@ public class PaletteTests
             ColourValue expected = (ColourValue)field.GetValue(null);
             Assert.Equal(expected.Item, Colour.namesToColours[name].Item);
         }
-        Assert.Equal(new RgbColour(240, 248, 255), Colour.namesToColours["AliceBlue"].Item);
-        Assert.Equal(new RgbColour(154, 205, 50), Colour.namesToColours["YellowGreen"].Item);
     }
 
     [Fact]

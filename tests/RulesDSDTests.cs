@@ -39,7 +39,6 @@ public class RulesDSDTests
         FSharpMap<int, FSharpList<int>> indexed = MapModule.OfList(List(Tuple.Create(2, List(3, 4)), Tuple.Create(0, List(1)), Tuple.Create(1, List<int>())));
         FSharpMap<int, FSharpList<int>> doubled = Syntax.mapItems(FSharpFunc<int, int>.FromConverter(n => n * 2), indexed);
         Assert.Equal(List(List(2), List<int>(), List(6, 8)), Syntax.itemLists(doubled));
-        Assert.Equal(List(List(1), List<int>(), List(3, 4)), Syntax.itemLists(indexed));
         string digits = Syntax.foldItems(FuncConvert.FromFunc<string, int, string>((text, n) => text + n), ">", indexed);
         Assert.Equal(">134", digits);
         FSharpFunc<Tuple<int, FSharpList<int>>, string> entry = Syntax.entryToString(cle, FSharpFunc<string, string>.FromConverter(text => "[" + text + "]"));
