@@ -116,5 +116,6 @@ public class ParserCallsTests
         string text = "\ndirective a\n\ndirective b c\ndirective 1\n";
         Assert.Equal(List(new error(4, 12, "directive b c\n"), new error(5, 10, "directive 1\n")), from_string_errors(directive, text));
         Assert.Equal(List<error>(), from_string_errors(directive, "directive a\ndirective b\n"));
+        Assert.Equal(List(new error(3, 10, "directive 1\n")), from_string_errors(directive, "abc\ndirective x\ndirective 1\n"));
     }
 }

@@ -127,6 +127,7 @@ public class ParsingTests
         Assert.Equal(OkConsumed("\n", "", 1, 0), Run(pstring("\n"), "\n", 0, 4));
         Assert.Equal(OkConsumed("a\r\nb", "", 1, 1), Run(pstring("a\r\nb"), "a\r\nb"));
         Assert.Equal(OkConsumed("a\nb", "", 1, 1), Run(manySatisfy(FSharpFunc<char, bool>.FromConverter(c => true)), "a\nb"));
+        Assert.Equal(OkConsumed('\n', "x", 4, 0), Run(pchar('\n'), "\nx", 3, 7));
     }
 
     [Fact]

@@ -289,13 +289,12 @@ public static partial class Parser
 		public override Result<char> Invoke(Tuple<string, Tuple<int,int>> tupledArg) {
 			var inp = tupledArg.Item1;
 			var pos = tupledArg.Item2;
-			// Only the exact expected character matches; it moves one column and is never treated
-			// as a line break.
+			// Only the exact expected character matches; a line break moves to the next row.
 			if (inp.Length > 0 && inp[0] == this.Expected)
 			{
 				// Consuming one character drops the head of the string, which copies the rest, so
 				// long inputs cost time proportional to their length per character.
-				return Parser.Result<char>.NewOkConsumed(inp[0], new Tuple<string, Tuple<int,int>>(inp.Substring(1), Parser.add_cols(1, pos)));
+				return Parser.Result<char>.NewOkConsumed(inp[0], new Tuple<string, Tuple<int,int>>(inp.Substring(1), Parser.move(inp.Substring(0, 1), pos)));
 			}
 			else
 			{

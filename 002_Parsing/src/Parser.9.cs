@@ -194,8 +194,6 @@ public static partial class Parser
         string[] parts = text.Split(new string[] { "directive " }, StringSplitOptions.None);
         int[] new_line_counts = ArrayModule.Map(NewlineCounter.Instance, parts);
         string[] chunks = ArrayModule.Map(DirectivePrefixer.Instance, parts);
-        // The text before the first directive is no directive.
-        chunks[0] = parts[0];
         for (int i = 0; i < parts.Length; i++)
         {
             if (StringModule.Filter(WhitespaceFilter.Instance, parts[i]).Length == 0)
