@@ -69,6 +69,8 @@ public class ParsingTests
     {
         Assert.Equal(OkConsumed(List("a", "a"), "b", 0, 2), Run(many(a), "aab"));
         Assert.Equal(OkEmpty(List<string>(), "b", 0, 0), Run(many(a), "b"));
+        // An item that succeeds without moving ends the repetition instead of repeating forever.
+        Assert.Equal(OkConsumed(List(FSharpOption<string>.Some("a")), "b", 0, 1), Run(many(opt(a)), "ab"));
         Assert.Equal(FailConsumed<FSharpList<string>>("'b'", 0, 1), Run(many(op_GreaterGreaterDot(a, b)), "ac"));
         Assert.Equal(OkConsumed(List("a"), "b", 0, 1), Run(many1(a), "ab"));
         Assert.Equal(FailEmpty<FSharpList<string>>("'a'", 0, 0), Run(many1(a), "b"));
@@ -82,6 +84,7 @@ public class ParsingTests
         Assert.Equal(OkEmpty(List<string>(), "x", 0, 0), Run(sepEndByTry(digits1, comma), "x"));
         Assert.Equal(OkConsumed(List("a", "a"), "b", 0, 3), Run(manyTill(a, pstring(";")), "aa;b"));
         Assert.Equal(FailEmpty<FSharpList<string>>("'a'", 0, 0), Run(manyTill(a, pstring(";")), "b"));
+        Assert.Equal(FailConsumed<FSharpList<FSharpOption<string>>>("';'", 0, 1), Run(manyTill(opt(a), pstring(";")), "ab"));
     }
 
     [Fact]

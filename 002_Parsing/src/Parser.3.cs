@@ -446,10 +446,11 @@ public static partial class Parser
                 case Result<a>.FailConsumed failConsumed:
                     return Result<FSharpList<a>>.NewFailConsumed(failConsumed.item1, failConsumed.item2);
                 default:
-                    // When Source succeeds without consuming, the same state goes into the next
-                    // round. If Source always succeeds empty, the recursion never reaches a
-                    // failure and never stops.
+                    // A success that leaves the state where it was would give the same result in
+                    // every later round, so it ends the repetition like an empty failure.
                     Result<a>.OkEmpty okEmpty = (Result<a>.OkEmpty)result;
+                    if (okEmpty.item2.Equals(state))
+                        return Result<FSharpList<a>>.NewOkEmpty(FSharpList<a>.Empty, state);
                     // This path builds the list with PrependToList, which returns it through
                     // preturn instead of as a consumed result.
                     return op_GreaterGreaterEquals<FSharpList<a>, FSharpList<a>>(many<a>(Source), new PrependToList<a>(okEmpty.item1)).Invoke(okEmpty.item2);

@@ -215,8 +215,8 @@ public static partial class Parser
     /// <summary>
     /// Runs pEnd before each item, so the end marker wins over an item that could also match it.
     /// Items are pushed at the head, so acc ends up in reverse order of parsing. The method returns
-    /// on the first end match or the first failure; if f succeeds forever without the end ever
-    /// matching, the loop never ends.
+    /// on the first end match or the first failure; an item that leaves the state where it was
+    /// ends it with the end's failure.
     /// </summary>
     internal static Result<FSharpList<T>> manyTillRev<T, TEnd>(FSharpList<T> acc, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T>> f, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<TEnd>> pEnd, string state_0, Tuple<int, int> state_1)
     {
@@ -243,6 +243,12 @@ public static partial class Parser
             {
                 item = itemEmpty.Item1;
                 next = itemEmpty.Item2;
+                // The same state would be read again forever, and the end has already failed on it.
+                if (next.Equals(state))
+                {
+                    Result<TEnd>.FailEmpty endFailEmpty = (Result<TEnd>.FailEmpty)endResult;
+                    return consumed ? Result<FSharpList<T>>.NewFailConsumed(endFailEmpty.Item1, endFailEmpty.Item2) : Result<FSharpList<T>>.NewFailEmpty(endFailEmpty.Item1, endFailEmpty.Item2);
+                }
             }
             else if (itemResult is Result<T>.OkConsumed itemConsumed)
             {
