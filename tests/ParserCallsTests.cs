@@ -72,6 +72,8 @@ public class ParserCallsTests
         Assert.Equal(OkConsumed("abc", "1", 0, 3), Run(charsToString(many(letter)), "abc1"));
         Assert.Equal(OkConsumed(List('a', 'b'), "c", 0, 3), Run(skipUntil(letter, skipString(";")), "ab;c"));
         Assert.Equal(FailConsumed<FSharpList<char>>("a letter", 0, 2), Run(skipUntil(letter, skipString(";")), "ab1"));
+        // An item that succeeds without moving ends the items, and the missing delimiter is the failure.
+        Assert.Equal(FailConsumed<FSharpList<FSharpOption<char>>>("';'", 0, 2), Run(skipUntil(opt(letter), skipString(";")), "ab1"));
     }
 
     [Fact]

@@ -200,7 +200,32 @@ public static partial class Parser
         {
             return Result<FSharpList<a>>.NewOkEmpty(FSharpList<a>.Empty, state);
         }
-        return op_GreaterGreaterEquals<a, FSharpList<a>>(p, new ListBuilder<a>(p, delim)).Invoke(state);
+        Result<a> item = p.Invoke(state);
+        // An item that leaves the state where it was would be read again forever: the items end
+        // there, and the caller's delim tells what is missing.
+        if (item is Result<a>.OkEmpty itemEmpty && itemEmpty.Item2.Equals(state))
+        {
+            return Result<FSharpList<a>>.NewOkEmpty(FSharpList<a>.Empty, state);
+        }
+        return op_GreaterGreaterEquals<a, FSharpList<a>>(new ResultReturner<a>(item), new ListBuilder<a>(p, delim)).Invoke(state);
+    }
+
+    /// <summary>
+    /// Gives back a result already had, so a bind can go on from it without running its parser again.
+    /// </summary>
+    internal sealed class ResultReturner<a> : FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>>
+    {
+        public Result<a> Value;
+
+        internal ResultReturner(Result<a> result)
+        {
+            Value = result;
+        }
+
+        public override Result<a> Invoke(Tuple<string, Tuple<int, int>> state)
+        {
+            return Value;
+        }
     }
 
     /// <summary>
