@@ -374,9 +374,9 @@ public static partial class Parser
 		public override Result<Unit> Invoke(Tuple<string, Tuple<int,int>> tupledArg) {
 			var rem = tupledArg.Item1;
 			var pos = tupledArg.Item2;
-			// Delegates to lo on every call rather than capturing it, so lo may be assigned after
-			// this instance is created.
-			return Parser.lo.Invoke(new Tuple<string, Tuple<int,int>>(rem, pos));
+			// Delegates to lineSeparator on every call rather than capturing it, so it may be
+			// assigned after this instance is created.
+			return Parser.lineSeparator.Invoke(new Tuple<string, Tuple<int,int>>(rem, pos));
 		}
 		internal static readonly ForwardUnitParser Instance = new ForwardUnitParser();
 	}

@@ -23,7 +23,7 @@ public static partial class Parser
     /// <summary>
     /// One letter.
     /// </summary>
-    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> letter => ParserDefinitions.SingleChar;
+    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> letter => ParserDefinitions.Letter;
 
     /// <summary>
     /// A line separator, or the end of the input.
@@ -33,7 +33,7 @@ public static partial class Parser
     /// <summary>
     /// At least one whitespace or comment item.
     /// </summary>
-    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> spaces1 => ParserDefinitions.TokenEnd;
+    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> spaces1 => ParserDefinitions.Spaces1;
 
     /// <summary>
     /// A name between double quotes, with the spaces after it.

@@ -63,7 +63,7 @@ public static partial class Parser
         {
             string st = tupledArg.Item1;
             Tuple<int, int> ps = tupledArg.Item2;
-            return manyUntil<Unit>(anyChar_INTERNAL, delim, st, ps);
+            return manyUntil<Unit>(anyChar, delim, st, ps);
         }
     }
 

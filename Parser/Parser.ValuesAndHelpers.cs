@@ -73,7 +73,7 @@ public static partial class Parser
     /// Any run of whitespace, line comments and nested /* */ comments; never consumes in the
     /// result's mark.
     /// </summary>
-    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> spaces => ParserDefinitions.TokenStart;
+    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> spaces => ParserDefinitions.Spaces;
 
     /// <summary>
     /// "-" when a minus sign is read, else "".
@@ -87,23 +87,23 @@ public static partial class Parser
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> whiteSpace => ParserDefinitions.WhiteSpace;
 
-    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> commentLine => ParserDefinitions.Comments;
+    public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> commentLine => ParserDefinitions.LineComment;
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Identifier => ParserDefinitions.Identifier;
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<bool>> BoolParse => ParserDefinitions.BoolLiteral;
 
-    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> anyChar_INTERNAL => ParserDefinitions.AnyChar;
+    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> anyChar => ParserDefinitions.AnyChar;
 
-    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>[] lm => ParserDefinitions.LineSeparatorBuffer;
+    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>[] lineSeparatorBuffer => ParserDefinitions.LineSeparatorBuffer;
 
-    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>[] ll => ParserDefinitions.LineSeparatorParsers;
+    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>[] lineSeparatorParsers => ParserDefinitions.LineSeparatorParsers;
 
-    internal static FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>> ln => ListModule.OfArray(ParserDefinitions.Separators);
+    internal static FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>> lineSeparatorList => ListModule.OfArray(ParserDefinitions.Separators);
 
-    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> lo => ParserDefinitions.LineSeparator;
+    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> lineSeparator => ParserDefinitions.LineSeparator;
 
-    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> lp => ParserDefinitions.Letters;
+    internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> alphanumerics => ParserDefinitions.Alphanumerics;
 
     /// <summary>
     /// The literal str at the start of s, not followed by a word character when str ends in one.
@@ -256,7 +256,7 @@ public static partial class Parser
             close = op_GreaterGreaterGreaterGreater<Unit, Unit>(close, NestedCommentParser.Instance.Invoke(depth - 1));
         }
         FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> open = op_GreaterGreaterGreaterGreater<Unit, Unit>(keyword.Invoke("/*"), NestedCommentParser.Instance.Invoke(depth + 1));
-        FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> other = op_GreaterGreaterGreaterGreater<Unit, Unit>(anyChar_INTERNAL, NestedCommentParser.Instance.Invoke(depth));
+        FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> other = op_GreaterGreaterGreaterGreater<Unit, Unit>(anyChar, NestedCommentParser.Instance.Invoke(depth));
         return op_LessBarGreater<Unit>(op_LessBarGreater<Unit>(close, open), other).Invoke(state);
     }
 

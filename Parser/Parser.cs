@@ -67,7 +67,7 @@ public static partial class Parser
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> skipNewline
     {
-        get { return ParserDefinitions.Newline; }
+        get { return ParserDefinitions.SkipNewline; }
     }
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> pstring(string str)

@@ -591,7 +591,7 @@ public static partial class Parser
     {
         get
         {
-            return Parsing.ParserDefinitions.ReadChar;
+            return Parsing.ParserDefinitions.Newline;
         }
     }
 
@@ -603,7 +603,7 @@ public static partial class Parser
     {
         get
         {
-            return Parsing.ParserDefinitions.SkipEmptyLine;
+            return Parsing.ParserDefinitions.EndOfInput;
         }
     }
 
@@ -640,7 +640,7 @@ public static partial class Parser
     {
         get
         {
-            return Parsing.ParserDefinitions.IntegerText;
+            return Parsing.ParserDefinitions.Digits;
         }
     }
 
@@ -652,7 +652,7 @@ public static partial class Parser
     {
         get
         {
-            return Parsing.ParserDefinitions.IntegerDigits;
+            return Parsing.ParserDefinitions.Digits1;
         }
     }
 }

@@ -12,15 +12,15 @@ namespace Parsing {
     
     internal static readonly string[] LineSeparators;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> ReadChar;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> Newline;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> SkipEmptyLine;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> EndOfInput;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> IntegerText;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Digits;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> IntegerDigits;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Digits1;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> Newline;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> SkipNewline;
     
     internal static readonly FSharpFunc<string, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>> Keyword;
     
@@ -36,7 +36,7 @@ namespace Parsing {
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<double>> Float;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> SingleChar;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<char>> Letter;
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> WhiteSpace;
     
@@ -52,17 +52,17 @@ namespace Parsing {
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> LineSeparator;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> Comments;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> LineComment;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> TokenStart;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Spaces;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> TokenEnd;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Spaces1;
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Identifier;
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> QuotedToken;
     
-    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Letters;
+    internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> Alphanumerics;
     
     internal static readonly FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> StringLiteral;
     
@@ -79,13 +79,13 @@ namespace Parsing {
       // When these are tried in order as a first-match choice, "\r\n" must come before "\n".
       // Otherwise the "\n" never matches a "\r\n" break, because the "\r" is read first.
       LineSeparators = new string[] {"\r\n", "\n"};
-      ReadChar = NewlineParser.Instance;
-      SkipEmptyLine = EndOfInputParser.Instance;
+      Newline = NewlineParser.Instance;
+      EndOfInput = EndOfInputParser.Instance;
       // manySatisfy also succeeds on zero digits and returns an empty string.
-      IntegerText = op_LessQmarkGreater<string>(manySatisfy(IsDigitPredicate.Instance), "an integer");
+      Digits = op_LessQmarkGreater<string>(manySatisfy(IsDigitPredicate.Instance), "an integer");
       // many1Satisfy needs at least one digit, so empty input fails with "an integer".
-      IntegerDigits = op_LessQmarkGreater<string>(many1Satisfy(IsDigitCharPredicate.Instance), "an integer");
-      Newline = op_BarGreaterGreater<char, Unit>(Parser.newline, IgnoreCharFunction.Instance);
+      Digits1 = op_LessQmarkGreater<string>(many1Satisfy(IsDigitCharPredicate.Instance), "an integer");
+      SkipNewline = op_BarGreaterGreater<char, Unit>(Parser.newline, IgnoreCharFunction.Instance);
       Keyword = SkipStringFactory.Instance;
       LineBreak = op_BarGreaterGreater<char, Unit>(Parser.newline, IgnoreChar.Instance);
       NegativeSign = op_BarGreaterGreater<FSharpOption<string>, string>(opt<string>(pstring("-")), DashIfPresent.Instance);
@@ -101,7 +101,7 @@ namespace Parsing {
       // some of its text gives way (pTry), so in "1." the point is left unread. For
       // "-1.5e3" the parts are (("-", "1"), "5"), ("", "3"), and the value is -1500.
       Float = op_LessQmarkGreater<double>(guarded<double, Tuple<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>>(ParseDecimal.Instance, pTry<Tuple<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>>(op_DotGreaterGreaterDot<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>(op_DotGreaterGreaterDot<Tuple<string, string>, FSharpOption<string>>(op_DotGreaterGreaterDot<string, string>(Parser.sign, Parser.digits1), opt<string>(pTry<string>(op_GreaterGreaterDot<string, string>(pstring("."), Parser.digits1)))), opt<Tuple<string, string>>(pTry<Tuple<string, string>>(op_DotGreaterGreaterDot<string, string>(op_GreaterGreaterDot<string, string>(op_LessBarGreater<string>(pstring("e"), pstring("E")), Parser.opt_sign), Parser.digits1)))))), "a float");
-      SingleChar = LetterParser.Instance;
+      Letter = LetterParser.Instance;
       FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> whitespace = Parser.linebreak;
       FSharpFunc<char, bool> isWs = IsWhiteSpaceChar.Instance;
       // A line break is tried before a single blank character, so "\r\n" is consumed as one unit.
@@ -117,14 +117,14 @@ namespace Parsing {
       LineSeparatorBuffer = new FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>>[lineSeparators2.Length];
       {
         int num = 0;
-        while (num < Parser.lm.Length) {
-          Parser.lm[num] = Parser.keyword.Invoke(lineSeparators2[num]);
+        while (num < Parser.lineSeparatorBuffer.Length) {
+          Parser.lineSeparatorBuffer[num] = Parser.keyword.Invoke(lineSeparators2[num]);
           num = num + 1;
         }
       }
-      LineSeparatorParsers = Parser.lm;
-      Separators = Parser.ll;
-      LineSeparator = choice<Unit>(Parser.ln);
+      LineSeparatorParsers = Parser.lineSeparatorBuffer;
+      Separators = Parser.lineSeparatorParsers;
+      LineSeparator = choice<Unit>(Parser.lineSeparatorList);
       // A line end is also accepted at the end of the input, so a last line without a break still
       // ends cleanly.
       LineEnd = op_LessBarGreater<Unit>(ForwardUnitParser.Instance, Parser.eof);
@@ -132,17 +132,17 @@ namespace Parsing {
       FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> op = op_LessBarGreater<Unit>(Parser.linebreak, Parser.eof);
       // After "//", every character up to a line break or the end of input is consumed. The break
       // itself is left for the caller, and the collected units are dropped.
-      Comments = op_BarGreaterGreater<FSharpList<Unit>, Unit>(op_GreaterGreaterGreaterGreater<Unit, FSharpList<Unit>>(lineComment, new AnyCharsUntilParser(op)), DiscardUnitListFunc.Instance);
-      TokenStart = SkipWhitespaceAndComments.Instance;
-      TokenEnd = SkipWhitespaceAndCommentsAtLeastOne.Instance;
+      LineComment = op_BarGreaterGreater<FSharpList<Unit>, Unit>(op_GreaterGreaterGreaterGreater<Unit, FSharpList<Unit>>(lineComment, new AnyCharsUntilParser(op)), DiscardUnitListFunc.Instance);
+      Spaces = SkipWhitespaceAndComments.Instance;
+      Spaces1 = SkipWhitespaceAndCommentsAtLeastOne.Instance;
       // The first character must be a letter, and identifier characters may follow. Both runs are
       // joined into one string, so "a1b" gives "a1b".
       Identifier = op_LessQmarkGreater<string>(op_BarGreaterGreater<Tuple<string, string>, string>(op_DotGreaterGreaterDot<string, string>(many1Satisfy(IsLetterChar.Instance), manySatisfy(IsIdentifierChar.Instance)), ConcatStringsFunc.Instance), "an identifier");
-      Letters = manySatisfy(IsAlphanumericChar.Instance);
+      Alphanumerics = manySatisfy(IsAlphanumericChar.Instance);
       FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>> quote = pstring("\"");
       // The hash form is tried first: a hash, optional spaces, then one or more hex digits, passed
-      // on to HashPrefixParser. Only if that fails is Parser.lp tried.
-      StringLiteral = choice<string>(FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Cons(op_GreaterGreaterEquals<string, string>(op_GreaterGreaterDot<string, string>(op_DotGreaterGreater<string, string>(HashParser.Instance, Parser.spaces), many1Satisfy(IsHexDigitChar.Instance)), HashPrefixParser.Instance), FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Cons(Parser.lp, FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Empty)));
+      // on to HashPrefixParser. Only if that fails is Parser.alphanumerics tried.
+      StringLiteral = choice<string>(FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Cons(op_GreaterGreaterEquals<string, string>(op_GreaterGreaterDot<string, string>(op_DotGreaterGreater<string, string>(HashParser.Instance, Parser.spaces), many1Satisfy(IsHexDigitChar.Instance)), HashPrefixParser.Instance), FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Cons(Parser.alphanumerics, FSharpList<FSharpFunc<Tuple<string, Tuple<int, int>>, Result<string>>>.Empty)));
       // The result is only the text between the quotes, and spaces after the closing quote are
       // consumed.
       QuotedToken = op_DotGreaterGreater<string, string>(op_GreaterGreaterDot<string, string>(quote, IdentifierParser.Instance), op_DotGreaterGreater<string, string>(DoubleQuoteParser.Instance, Parser.spaces));

@@ -236,7 +236,7 @@ namespace RulesDSD
         // The result is whatever the shown helper returns for the two lists under the stored
         // comparer; nothing here checks lengths or nulls first, so an empty list or a null
         // comparer is handled, or not, by that helper alone.
-        return global::RulesDSD.Syntax.wh<s>(this.comparer, list1, list2);
+        return global::RulesDSD.Syntax.compareListsWith<s>(this.comparer, list1, list2);
       }
     }
 

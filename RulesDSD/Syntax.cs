@@ -101,7 +101,7 @@ namespace RulesDSD
     /// Orders two lists item by item with comparer; a list that is a prefix of the other comes
     /// first.
     /// </summary>
-    public static int wh<s>(FSharpFunc<s, FSharpFunc<s, int>> comparer, FSharpList<s> list1, FSharpList<s> list2)
+    public static int compareListsWith<s>(FSharpFunc<s, FSharpFunc<s, int>> comparer, FSharpList<s> list1, FSharpList<s> list2)
     {
       return ListModule.CompareWith(comparer, list1, list2);
     }

@@ -142,8 +142,8 @@ public class ParsingTests
         Assert.Equal(FailConsumed<FSharpList<char>>("1", 0, 2), Run(op_LessBarGreater(letters, preturn(FSharpList<char>.Empty)), "ab1"));
         Assert.Equal(OkConsumed(List('a', 'b'), "", 0, 2), Run(letters, "ab"));
         Assert.Equal(OkEmpty(List<char>(), "1", 0, 0), Run(op_LessBarGreater(letters, preturn(FSharpList<char>.Empty)), "1"));
-        Assert.Equal(FailEmpty<string>("'//' or '/*' or a white space", 0, 0), Run(Parsing.ParserDefinitions.TokenEnd, "x"));
-        Assert.Equal(OkEmpty("", "x", 0, 1), Run(Parsing.ParserDefinitions.TokenEnd, " x"));
+        Assert.Equal(FailEmpty<string>("'//' or '/*' or a white space", 0, 0), Run(Parsing.ParserDefinitions.Spaces1, "x"));
+        Assert.Equal(OkEmpty("", "x", 0, 1), Run(Parsing.ParserDefinitions.Spaces1, " x"));
     }
 
     [Fact]
