@@ -155,13 +155,13 @@ public static partial class Parser
 		public override int Invoke(string value) => LanguagePrimitives.ParseInt32(value);
 		internal static readonly ParseInteger Instance = new ParseInteger();
 	}
-	internal sealed class ParseDecimal : FSharpFunc<string, double> {
+	internal sealed class ParseFloat : FSharpFunc<string, double> {
 		/// <summary>
 		/// Underscores are stripped before parsing so grouped digits like "1_000.5" read as 1000.5;
 		/// the invariant culture keeps '.' as the decimal point whatever the machine locale is.
 		/// </summary>
 		public override double Invoke(string value) => Double.Parse(((value != null) ? value.Replace("_", "") : null), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture);
-		internal static readonly ParseDecimal Instance = new ParseDecimal();
+		internal static readonly ParseFloat Instance = new ParseFloat();
 	}
 	internal sealed class OkEmptyResultAlt<T> : FSharpFunc<Tuple<T, Tuple<string, Tuple<int,int>>>, Result<T>> {
 		public override Result<T> Invoke(Tuple<T, Tuple<string, Tuple<int,int>>> tupledArg) {
@@ -248,24 +248,24 @@ public static partial class Parser
 				// advances one column.
 				if (inp.StartsWith("\n"))
 				{
-					var enumerator = inp.Substring(1);
+					var rest = inp.Substring(1);
 					var l2 = line + 1;
-					var rem2 = new Tuple<int,int>(l2, 0);
-					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(enumerator, rem2));
+					var nextPos = new Tuple<int,int>(l2, 0);
+					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(rest, nextPos));
 				}
 				else if (inp.StartsWith("\r\n"))
 				{
-					var enumerator2 = inp.Substring(2);
+					var rest = inp.Substring(2);
 					var l3 = line + 1;
-					var rem3 = new Tuple<int,int>(l3, 0);
-					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(enumerator2, rem3));
+					var nextPos = new Tuple<int,int>(l3, 0);
+					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(rest, nextPos));
 				}
 				else if (inp.StartsWith("\r"))
 				{
-					var enumerator3 = inp.Substring(1);
+					var rest = inp.Substring(1);
 					var l4 = line + 1;
-					var rem4 = new Tuple<int,int>(l4, 0);
-					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(enumerator3, rem4));
+					var nextPos = new Tuple<int,int>(l4, 0);
+					return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int,int>>(rest, nextPos));
 				}
 				else
 				{

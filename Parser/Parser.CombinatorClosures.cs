@@ -8,9 +8,9 @@ using static Microsoft.FSharp.Core.PrintfModule;
 
 public static partial class Parser
 {
-    internal sealed partial class CurriedMapFunction<a, b> : FSharpFunc<a, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>>>
+    internal sealed partial class ThenContinuation<a, b> : FSharpFunc<a, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>>>
     {
-        internal CurriedMapFunction(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> inner)
+        internal ThenContinuation(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> inner)
         {
             Inner = inner;
         }
@@ -459,13 +459,13 @@ public static partial class Parser
     }
 
     [Serializable]
-    internal sealed class ManyTillState<a, b> : FSharpFunc<Tuple<string, Tuple<int, int>>, Result<FSharpList<a>>>
+    internal sealed class ManyTillParser<a, b> : FSharpFunc<Tuple<string, Tuple<int, int>>, Result<FSharpList<a>>>
     {
         public FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>> First;
         public FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> Second;
         public FSharpList<a> acc;
 
-        internal ManyTillState(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>> first, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> second, FSharpList<a> acc)
+        internal ManyTillParser(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<a>> first, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> second, FSharpList<a> acc)
         {
             First = first;
             Second = second;

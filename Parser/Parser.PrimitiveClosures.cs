@@ -196,45 +196,45 @@ public static partial class Parser
 
         public override Result<char> Invoke(Tuple<string, Tuple<int, int>> tupledArg)
         {
-            string x = tupledArg.Item1;
-            Tuple<int, int> state = tupledArg.Item2;
-            int item = state.Item2;
-            int num = state.Item1;
-            string str;
-            int num2;
+            string text = tupledArg.Item1;
+            Tuple<int, int> position = tupledArg.Item2;
+            int column = position.Item2;
+            int row = position.Item1;
+            string rest;
+            int nextRow;
             Tuple<int, int> pos;
             // Checking "\n" first is safe because it never begins "\r\n"; "\r\n" must come before
             // "\r", or a CRLF would consume only the "\r" and leave a second line break behind.
-            if (x.StartsWith("\n"))
+            if (text.StartsWith("\n"))
             {
-                str = x.Substring(1);
-                num2 = num + 1;
+                rest = text.Substring(1);
+                nextRow = row + 1;
                 // Each line break form counts as one row and resets the column to 0; row is Item1
                 // and column is Item2 of the position.
-                pos = new Tuple<int, int>(num2, 0);
-                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(str, pos));
+                pos = new Tuple<int, int>(nextRow, 0);
+                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(rest, pos));
             }
-            else if (x.StartsWith("\r\n"))
+            else if (text.StartsWith("\r\n"))
             {
-                str = x.Substring(2);
-                num2 = num + 1;
-                pos = new Tuple<int, int>(num2, 0);
+                rest = text.Substring(2);
+                nextRow = row + 1;
+                pos = new Tuple<int, int>(nextRow, 0);
                 // Two characters are consumed but the result is still a single '\n', so callers
                 // see one normalised line break.
-                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(str, pos));
+                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(rest, pos));
             }
-            else if (x.StartsWith("\r"))
+            else if (text.StartsWith("\r"))
             {
-                str = x.Substring(1);
-                num2 = num + 1;
-                pos = new Tuple<int, int>(num2, 0);
-                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(str, pos));
+                rest = text.Substring(1);
+                nextRow = row + 1;
+                pos = new Tuple<int, int>(nextRow, 0);
+                return Parser.Result<char>.NewOkConsumed('\n', new Tuple<string, Tuple<int, int>>(rest, pos));
             }
             else
             {
                 // Nothing was consumed, so alternatives may still be tried; the position passed on
                 // is the unchanged (row, column).
-                return Parser.mk_failEmpty<char>(new Tuple<int, int>(num, item), "linebreak");
+                return Parser.mk_failEmpty<char>(new Tuple<int, int>(row, column), "linebreak");
             }
         }
 
@@ -280,15 +280,14 @@ public static partial class Parser
         {
             string text = tupledArg.Item1;
             Tuple<int, int> pos = tupledArg.Item2;
-            FSharpOption<char> fSharpOption = SeqModule.TryHead(text);
+            FSharpOption<char> head = SeqModule.TryHead(text);
             // Empty input gives FailEmpty, using the remaining text in the message slot rather
             // than a label.
-            if (fSharpOption == null)
+            if (head == null)
             {
                 return Parser.Result<char>.NewFailEmpty(text, pos);
             }
-            FSharpOption<char> fSharpOption2 = fSharpOption;
-            char value = fSharpOption2.Value;
+            char value = head.Value;
             // On a match one character is consumed and the position moves past it through move (a
             // column, or a row for a line break); on a mismatch the state is left as it was.
             return this.pred.Invoke(value) ? Parser.Result<char>.NewOkConsumed(value, new Tuple<string, Tuple<int, int>>(text.Substring(1, text.Length - 1), Parser.move(text.Substring(0, 1), pos))) : Parser.Result<char>.NewFailEmpty(text, pos);
@@ -331,20 +330,19 @@ public static partial class Parser
             Tuple<int, int> pos = tupledArg.Item2;
             // Finds the first character that fails the predicate; everything before it is the
             // match, e.g. "123ab" with IsDigit splits at index 3 into "123" and "ab".
-            FSharpOption<int> fSharpOption = ArrayModule.TryFindIndex<char>(new Parser.NegatedPredicate(this.pred), text.ToCharArray());
-            if (fSharpOption != null)
+            FSharpOption<int> firstMismatch = ArrayModule.TryFindIndex<char>(new Parser.NegatedPredicate(this.pred), text.ToCharArray());
+            if (firstMismatch != null)
             {
-                FSharpOption<int> fSharpOption2 = fSharpOption;
-                int value = fSharpOption2.Value;
-                string text2 = text.Substring(0, value);
-                string text3 = text.Substring(value);
+                int value = firstMismatch.Value;
+                string matched = text.Substring(0, value);
+                string rest = text.Substring(value);
                 // Zero characters matched gives OkEmpty rather than a failure, so this parser
                 // always succeeds and callers can tell whether it advanced.
-                if (text2.Length > 0)
+                if (matched.Length > 0)
                 {
-                    return Parser.Result<string>.NewOkConsumed(text2, new Tuple<string, Tuple<int, int>>(text3, Parser.move(text2, pos)));
+                    return Parser.Result<string>.NewOkConsumed(matched, new Tuple<string, Tuple<int, int>>(rest, Parser.move(matched, pos)));
                 }
-                return Parser.Result<string>.NewOkEmpty(text2, new Tuple<string, Tuple<int, int>>(text3, Parser.move(text2, pos)));
+                return Parser.Result<string>.NewOkEmpty(matched, new Tuple<string, Tuple<int, int>>(rest, Parser.move(matched, pos)));
             }
             else
             {
@@ -682,7 +680,7 @@ public static partial class Parser
     }
 
     [Serializable]
-    internal sealed partial class CurriedMapFunction<a, b> : FSharpFunc<a, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>>>
+    internal sealed partial class ThenContinuation<a, b> : FSharpFunc<a, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>>>
     {
         public FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> Inner;
     }

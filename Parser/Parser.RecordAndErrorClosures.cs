@@ -788,17 +788,17 @@ public static partial class Parser
             this.new_line_counts = new_line_counts;
         }
 
-        public override FSharpOption<error> Invoke(int i, string row)
+        public override FSharpOption<error> Invoke(int i, string chunk)
         {
             // An empty chunk is never handed to the value parser, so blank pieces of input produce
             // no error.
-            if (string.Equals(row, ""))
+            if (string.Equals(chunk, ""))
             {
                 return null;
             }
             // Only the first failure in the chunk is reported. A None result means the chunk
             // parsed without error, and that becomes None here as well.
-            FSharpOption<Tuple<int, int>> firstError = Parser.from_string_first_error<T>(this.ValueParser, row);
+            FSharpOption<Tuple<int, int>> firstError = Parser.from_string_first_error<T>(this.ValueParser, chunk);
             if (firstError == null)
             {
                 return null;
@@ -810,7 +810,7 @@ public static partial class Parser
             // come before chunk i, errorRow is the row inside the chunk, and the +1 makes the
             // result one-based. The column is passed on unchanged, so it stays relative to its
             // line.
-            return FSharpOption<error>.Some(new error(Parser.GetLineOffset(this.new_line_counts, i) + errorRow + 1, errorColumn, row));
+            return FSharpOption<error>.Some(new error(Parser.GetLineOffset(this.new_line_counts, i) + errorRow + 1, errorColumn, chunk));
         }
     }
 

@@ -117,15 +117,15 @@ public static partial class Parser
             Result<FSharpList<Unit>> result = many<Unit>(op_LessBarGreater<Unit>(op_LessBarGreater<Unit>(commentLine, commentMultiline()), whiteSpace)).Invoke(st);
             if (result.IsOkEmpty)
             {
-                Result<FSharpList<Unit>>.OkEmpty okMsg = (Result<FSharpList<Unit>>.OkEmpty)result;
-                return Result<string>.NewOkEmpty("", okMsg.item2);
+                Result<FSharpList<Unit>>.OkEmpty okEmpty = (Result<FSharpList<Unit>>.OkEmpty)result;
+                return Result<string>.NewOkEmpty("", okEmpty.item2);
             }
             else if (result.IsOkConsumed)
             {
-                Result<FSharpList<Unit>>.OkConsumed okMsg = (Result<FSharpList<Unit>>.OkConsumed)result;
+                Result<FSharpList<Unit>>.OkConsumed okConsumed = (Result<FSharpList<Unit>>.OkConsumed)result;
                 // Reported as OkEmpty rather than OkConsumed, so a following alternative is still
                 // tried after skipping; only the position moves on.
-                return Result<string>.NewOkEmpty("", okMsg.item2);
+                return Result<string>.NewOkEmpty("", okConsumed.item2);
             }
             else if (result.IsFailEmpty)
             {
@@ -137,8 +137,8 @@ public static partial class Parser
             {
                 // Failure after input was consumed, for example inside an unterminated comment, is
                 // passed on unchanged so the error is not hidden.
-                Result<FSharpList<Unit>>.FailConsumed failMsg = (Result<FSharpList<Unit>>.FailConsumed)result;
-                return Result<string>.NewFailConsumed(failMsg.item1, failMsg.item2);
+                Result<FSharpList<Unit>>.FailConsumed failConsumed = (Result<FSharpList<Unit>>.FailConsumed)result;
+                return Result<string>.NewFailConsumed(failConsumed.item1, failConsumed.item2);
             }
         }
 
@@ -161,13 +161,13 @@ public static partial class Parser
             Result<FSharpList<Unit>> result = many1<Unit>(op_LessBarGreater<Unit>(op_LessBarGreater<Unit>(commentLine, commentMultiline()), whiteSpace)).Invoke(st);
             if (result.IsOkEmpty)
             {
-                Result<FSharpList<Unit>>.OkEmpty okMsg = (Result<FSharpList<Unit>>.OkEmpty)result;
-                return Result<string>.NewOkEmpty("", okMsg.item2);
+                Result<FSharpList<Unit>>.OkEmpty okEmpty = (Result<FSharpList<Unit>>.OkEmpty)result;
+                return Result<string>.NewOkEmpty("", okEmpty.item2);
             }
             else if (result.IsOkConsumed)
             {
-                Result<FSharpList<Unit>>.OkConsumed okMsg = (Result<FSharpList<Unit>>.OkConsumed)result;
-                return Result<string>.NewOkEmpty("", okMsg.item2);
+                Result<FSharpList<Unit>>.OkConsumed okConsumed = (Result<FSharpList<Unit>>.OkConsumed)result;
+                return Result<string>.NewOkEmpty("", okConsumed.item2);
             }
             else if (result.IsFailEmpty)
             {
@@ -177,8 +177,8 @@ public static partial class Parser
             }
             else
             {
-                Result<FSharpList<Unit>>.FailConsumed failMsg = (Result<FSharpList<Unit>>.FailConsumed)result;
-                return Result<string>.NewFailConsumed(failMsg.item1, failMsg.item2);
+                Result<FSharpList<Unit>>.FailConsumed failConsumed = (Result<FSharpList<Unit>>.FailConsumed)result;
+                return Result<string>.NewFailConsumed(failConsumed.item1, failConsumed.item2);
             }
         }
 

@@ -29,7 +29,7 @@ public static partial class Parser
         }
     }
 
-    internal sealed partial class CurriedMapFunction<a, b>
+    internal sealed partial class ThenContinuation<a, b>
     {
         public override FSharpFunc<Tuple<string, Tuple<int, int>>, Result<b>> Invoke(a _arg1)
         {

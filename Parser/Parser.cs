@@ -120,7 +120,7 @@ public static partial class Parser
 
     internal static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<TResult>> op_GreaterGreaterGreaterGreater<T, TResult>(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T>> f, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<TResult>> m)
     {
-        return op_GreaterGreaterEquals<T, TResult>(f, new CurriedMapFunction<T, TResult>(m));
+        return op_GreaterGreaterEquals<T, TResult>(f, new ThenContinuation<T, TResult>(m));
     }
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Tuple<T1, T2>>> op_DotGreaterGreaterDot<T1, T2>(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T1>> f1, FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T2>> f2)
@@ -280,7 +280,7 @@ public static partial class Parser
     {
         FSharpList<T> acc = FSharpList<T>.Empty;
         // Starts from an empty list; reversing to parse order is left to the finisher.
-        return op_GreaterGreaterEquals<FSharpList<T>, FSharpList<T>>(new ManyTillState<T, TEnd>(f, e, acc), ManyTillFinisher<T>.Instance);
+        return op_GreaterGreaterEquals<FSharpList<T>, FSharpList<T>>(new ManyTillParser<T, TEnd>(f, e, acc), ManyTillFinisher<T>.Instance);
     }
 
     public static FSharpFunc<Tuple<string, Tuple<int, int>>, Result<FSharpList<T>>> many1<T>(FSharpFunc<Tuple<string, Tuple<int, int>>, Result<T>> f)

@@ -118,17 +118,17 @@ public static partial class Parser
     /// and positions still compare ordinally and numerically, so the order stays in step with
     /// CompareResults when comp is the generic comparer.
     /// </summary>
-    internal static int CompareResultsWith<a>(IComparer comp, Result<a> _this, Result<a> objTemp, Unit unitVar)
+    internal static int CompareResultsWith<a>(IComparer comp, Result<a> _this, Result<a> obj, Unit unitVar)
     {
         int i;
         switch (_this.Tag)
         {
             case 1:
-                return CompareOkConsumedWith<a>(comp, _this, objTemp, null);
+                return CompareOkConsumedWith<a>(comp, _this, obj, null);
             case 2:
                 {
                     Result<a>.FailEmpty failEmpty = (Result<a>.FailEmpty)_this;
-                    Result<a>.FailEmpty failEmpty2 = (Result<a>.FailEmpty)objTemp;
+                    Result<a>.FailEmpty failEmpty2 = (Result<a>.FailEmpty)obj;
                     i = string.CompareOrdinal(failEmpty.item1, failEmpty2.item1);
                     if (i != 0)
                     {
@@ -144,7 +144,7 @@ public static partial class Parser
             case 3:
                 {
                     Result<a>.FailConsumed failConsumed = (Result<a>.FailConsumed)_this;
-                    Result<a>.FailConsumed failConsumed2 = (Result<a>.FailConsumed)objTemp;
+                    Result<a>.FailConsumed failConsumed2 = (Result<a>.FailConsumed)obj;
                     i = string.CompareOrdinal(failConsumed.item1, failConsumed2.item1);
                     if (i != 0)
                     {
@@ -158,7 +158,7 @@ public static partial class Parser
                     return failConsumed.item2.Item2.CompareTo(failConsumed2.item2.Item2);
                 }
             default:
-                return CompareOkEmptyWith<a>(comp, _this, objTemp, null);
+                return CompareOkEmptyWith<a>(comp, _this, obj, null);
         }
     }
 
@@ -166,10 +166,10 @@ public static partial class Parser
     /// Like CompareOkEmpty, except the parsed value is compared with the comparer that was passed
     /// in.
     /// </summary>
-    internal static int CompareOkEmptyWith<a>(IComparer comp, Result<a> _this, Result<a> objTemp, Unit unitVar)
+    internal static int CompareOkEmptyWith<a>(IComparer comp, Result<a> _this, Result<a> obj, Unit unitVar)
     {
         Result<a>.OkEmpty okEmpty = (Result<a>.OkEmpty)_this;
-        Result<a>.OkEmpty okEmpty2 = (Result<a>.OkEmpty)objTemp;
+        Result<a>.OkEmpty okEmpty2 = (Result<a>.OkEmpty)obj;
         int i;
         i = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<a>(comp, okEmpty.item1, okEmpty2.item1);
         if (i != 0)
@@ -193,10 +193,10 @@ public static partial class Parser
     /// Like CompareOkConsumed, except the parsed value is compared with the comparer that was
     /// passed in.
     /// </summary>
-    internal static int CompareOkConsumedWith<a>(IComparer comp, Result<a> _this, Result<a> objTemp, Unit unitVar)
+    internal static int CompareOkConsumedWith<a>(IComparer comp, Result<a> _this, Result<a> obj, Unit unitVar)
     {
         Result<a>.OkConsumed okConsumed = (Result<a>.OkConsumed)_this;
-        Result<a>.OkConsumed okConsumed2 = (Result<a>.OkConsumed)objTemp;
+        Result<a>.OkConsumed okConsumed2 = (Result<a>.OkConsumed)obj;
         int i;
         i = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<a>(comp, okConsumed.item1, okConsumed2.item1);
         if (i != 0)
@@ -407,10 +407,10 @@ public static partial class Parser
     /// <summary>
     /// The comparer-taking form of CompareParserResults; only the value goes through comp.
     /// </summary>
-    internal static int CompareParserResultsWith<a>(IComparer comp, ParserResult<a> _this, ParserResult<a> objTemp, Unit unitVar)
+    internal static int CompareParserResultsWith<a>(IComparer comp, ParserResult<a> _this, ParserResult<a> obj, Unit unitVar)
     {
         ParserResult<a>.Success success = (ParserResult<a>.Success)_this;
-        ParserResult<a>.Success success2 = (ParserResult<a>.Success)objTemp;
+        ParserResult<a>.Success success2 = (ParserResult<a>.Success)obj;
         int i;
         i = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<a>(comp, success.item1, success2.item1);
         if (i != 0)
