@@ -25,8 +25,7 @@ namespace Palette
         {
             int result = 0;
             Plot plot = @this;
-            bool flag = plot.IsPolyline;
-            if (flag)
+            if (plot.IsPolyline)
             {
                 Plot.Polyline polyline = (Plot.Polyline)plot;
                 result = 0;
@@ -37,8 +36,7 @@ namespace Palette
             }
             else
             {
-                bool flag2 = plot.IsMarkers;
-                if (flag2)
+                if (plot.IsMarkers)
                 {
                     Plot.Markers markers = (Plot.Markers)plot;
                     result = 1;
@@ -46,8 +44,7 @@ namespace Palette
                 }
                 else
                 {
-                    bool flag3 = plot.IsBars;
-                    if (flag3)
+                    if (plot.IsBars)
                     {
                         Plot.Bars bars = (Plot.Bars)plot;
                         result = 2;
@@ -55,8 +52,7 @@ namespace Palette
                     }
                     else
                     {
-                        bool flag4 = plot.IsHistogram;
-                        if (flag4)
+                        if (plot.IsHistogram)
                         {
                             Plot.Histogram histogram = (Plot.Histogram)plot;
                             result = 3;
@@ -80,61 +76,46 @@ namespace Palette
         {
             bool result;
             // When the kinds differ, the plots are unequal without comparing their content.
-            bool flag = @this.Tag == that.Tag;
-            if (flag)
+            if (@this.Tag == that.Tag)
             {
                 Plot plot = @this;
-                bool flag2 = plot.IsPolyline;
-                if (flag2)
+                if (plot.IsPolyline)
                 {
                     Plot.Polyline polyline = (Plot.Polyline)plot;
                     Plot.Polyline polyline2 = (Plot.Polyline)that;
-                    Polyline.Plot item = polyline.item;
-                    Polyline.Plot item2 = polyline2.item;
                     // The comparer is passed on so that nested values are compared under the same
                     // rules as the caller's.
-                    result = item.Equals(item2, comp);
+                    result = polyline.item.Equals(polyline2.item, comp);
                 }
                 else
                 {
-                    bool flag3 = plot.IsMarkers;
-                    if (flag3)
+                    if (plot.IsMarkers)
                     {
                         Plot.Markers markers = (Plot.Markers)plot;
                         Plot.Markers markers2 = (Plot.Markers)that;
-                        Markers.Plot item3 = markers.item;
-                        Markers.Plot item4 = markers2.item;
-                        result = item3.Equals(item4, comp);
+                        result = markers.item.Equals(markers2.item, comp);
                     }
                     else
                     {
-                        bool flag4 = plot.IsBars;
-                        if (flag4)
+                        if (plot.IsBars)
                         {
                             Plot.Bars bars = (Plot.Bars)plot;
                             Plot.Bars bars2 = (Plot.Bars)that;
-                            Bars.Plot item5 = bars.item;
-                            Bars.Plot item6 = bars2.item;
-                            result = item5.Equals(item6, comp);
+                            result = bars.item.Equals(bars2.item, comp);
                         }
                         else
                         {
-                            bool flag5 = plot.IsHistogram;
-                            if (flag5)
+                            if (plot.IsHistogram)
                             {
                                 Plot.Histogram histogram = (Plot.Histogram)plot;
                                 Plot.Histogram histogram2 = (Plot.Histogram)that;
-                                Histogram.Plot item7 = histogram.item;
-                                Histogram.Plot item8 = histogram2.item;
-                                result = item7.Equals(item8, comp);
+                                result = histogram.item.Equals(histogram2.item, comp);
                             }
                             else
                             {
                                 Plot.Heatmap heatmap = (Plot.Heatmap)plot;
                                 Plot.Heatmap heatmap2 = (Plot.Heatmap)that;
-                                Heatmap.Plot item9 = heatmap.item;
-                                Heatmap.Plot item10 = heatmap2.item;
-                                result = item9.Equals(item10, comp);
+                                result = heatmap.item.Equals(heatmap2.item, comp);
                             }
                         }
                     }

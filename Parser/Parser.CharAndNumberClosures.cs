@@ -35,9 +35,7 @@ public static partial class Parser
 	/// </summary>
 	internal sealed class FoldSteps<T> : FSharpFunc<Tuple<T, FSharpList<Tuple<FSharpFunc<T, FSharpFunc<T, T>>, T>>>, T> {
 		public override T Invoke(Tuple<T, FSharpList<Tuple<FSharpFunc<T, FSharpFunc<T, T>>, T>>> tupledArg) {
-			var Item1 = tupledArg.Item1;
-			var Item2 = tupledArg.Item2;
-			return ListModule.Fold(Parser.CurriedApply<T>.Instance, Item1, Item2);
+			return ListModule.Fold(Parser.CurriedApply<T>.Instance, tupledArg.Item1, tupledArg.Item2);
 		}
 		internal static readonly FoldSteps<T> Instance = new FoldSteps<T>();
 	}
@@ -47,9 +45,7 @@ public static partial class Parser
 	}
 	internal sealed class FoldStepsAlt<T> : FSharpFunc<Tuple<T, FSharpList<Tuple<FSharpFunc<T, FSharpFunc<T, T>>, T>>>, T> {
 		public override T Invoke(Tuple<T, FSharpList<Tuple<FSharpFunc<T, FSharpFunc<T, T>>, T>>> tupledArg) {
-			var Item1 = tupledArg.Item1;
-			var Item2 = tupledArg.Item2;
-			return ListModule.Fold(Parser.CurriedApplyAlt<T>.Instance, Item1, Item2);
+			return ListModule.Fold(Parser.CurriedApplyAlt<T>.Instance, tupledArg.Item1, tupledArg.Item2);
 		}
 		internal static readonly FoldStepsAlt<T> Instance = new FoldStepsAlt<T>();
 	}
@@ -298,20 +294,15 @@ public static partial class Parser
 			}
 			else
 			{
-				var pos2 = pos;
-				object boxedC = this.Expected;
-				// The expected character, formatted invariantly, becomes the failure message, so
-				// an error on 'x' names "x".
-				return Parser.mk_failEmpty<char>(pos2, (boxedC != null) ? ((!(boxedC is IFormattable)) ? boxedC.ToString() : ((IFormattable)boxedC).ToString(null, System.Globalization.CultureInfo.InvariantCulture)) : "");
+				// The expected character becomes the failure message, so an error on 'x' names "x".
+				return Parser.mk_failEmpty<char>(pos, this.Expected.ToString());
 			}
 		}
 	}
 	internal sealed class CharToString : FSharpFunc<char, string> {
 		public override string Invoke(char value) {
-			object boxedValue = value;
-			// A boxed char is never null and does not implement IFormattable, so this amounts to
-			// the one-character string of the value.
-			return (boxedValue != null) ? ((!(boxedValue is IFormattable)) ? boxedValue.ToString() : ((IFormattable)boxedValue).ToString(null, System.Globalization.CultureInfo.InvariantCulture)) : "";
+			// The one-character string of the value.
+			return value.ToString();
 		}
 		internal static readonly CharToString Instance = new CharToString();
 	}

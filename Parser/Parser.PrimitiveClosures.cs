@@ -539,14 +539,14 @@ public static partial class Parser
         public override Result<b> Invoke(a v, Tuple<string, Tuple<int, int>> tupledArg)
         {
             string st = tupledArg.Item1;
-            Tuple<int, int> item = tupledArg.Item2;
+            Tuple<int, int> position = tupledArg.Item2;
             // The mapper gets the position as it stood before this step, together with the parsed
             // value.
-            var r = FSharpFunc<Tuple<int, int>, a>.InvokeFast<b>(Mapper, item, v);
+            var r = FSharpFunc<Tuple<int, int>, a>.InvokeFast<b>(Mapper, position, v);
             var res = Parser.preturn<b>(r);
             // preturn is run on the state as it stands, so the mapped value is returned without
             // consuming any input.
-            return res.Invoke(new Tuple<string, Tuple<int, int>>(st, item));
+            return res.Invoke(new Tuple<string, Tuple<int, int>>(st, position));
         }
     }
 
@@ -652,9 +652,7 @@ public static partial class Parser
                 if (result is Parser.Result<a>.OkConsumed)
                 {
                     var okConsumed = (Parser.Result<a>.OkConsumed)result;
-                    Tuple<string, Tuple<int, int>> item = okConsumed.item2;
-                    a item2 = okConsumed.item1;
-                    return Result<FSharpOption<a>>.NewOkConsumed(FSharpOption<a>.Some(item2), item);
+                    return Result<FSharpOption<a>>.NewOkConsumed(FSharpOption<a>.Some(okConsumed.item1), okConsumed.item2);
                 }
                 // A failure after consuming is passed on and not turned into None, because input
                 // was already eaten and the error must reach the caller.
@@ -667,11 +665,9 @@ public static partial class Parser
             else
             {
                 var okEmpty = (Parser.Result<a>.OkEmpty)result;
-                Tuple<string, Tuple<int, int>> item3 = okEmpty.item2;
-                a item4 = okEmpty.item1;
                 // An empty success still yields Some, so a parser that may match nothing is
                 // reported as present.
-                return Parser.Result<FSharpOption<a>>.NewOkEmpty(FSharpOption<a>.Some(item4), item3);
+                return Parser.Result<FSharpOption<a>>.NewOkEmpty(FSharpOption<a>.Some(okEmpty.item1), okEmpty.item2);
             }
             // Only FailEmpty reaches this line; the original state s is returned so the next
             // parser starts at the same text and position.

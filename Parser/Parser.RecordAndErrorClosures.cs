@@ -374,8 +374,7 @@ public static partial class Parser
         {
             // Each curried stage wraps the next inner function, so the row and column can be
             // applied one at a time.
-            FSharpFunc<int, string> tupledArg = this.Inner.Invoke(value);
-            return new IntFormatter(tupledArg);
+            return new IntFormatter(this.Inner.Invoke(value));
         }
     }
 
@@ -395,8 +394,7 @@ public static partial class Parser
         /// </summary>
         public override FSharpFunc<int, FSharpFunc<int, string>> Invoke(string text)
         {
-            FSharpFunc<int, FSharpFunc<int, string>> tupledArg = this.Inner.Invoke(text);
-            return new PartialIntFormatter(tupledArg);
+            return new PartialIntFormatter(this.Inner.Invoke(text));
         }
     }
 
@@ -467,8 +465,7 @@ public static partial class Parser
                 {
                     int thisRow = RowValue;
                     int otherRow = obj.RowValue;
-                    int rowComparison = (thisRow < otherRow) ? -1 : ((thisRow > otherRow) ? 1 : 0);
-                    int rowResult = rowComparison;
+                    int rowResult = (thisRow < otherRow) ? -1 : ((thisRow > otherRow) ? 1 : 0);
                     if (rowResult < 0)
                     {
                         return rowResult;
@@ -481,8 +478,7 @@ public static partial class Parser
                     {
                         int thisColumn = ColumnValue;
                         int otherColumn = obj.ColumnValue;
-                        int columnComparison = (thisColumn < otherColumn) ? -1 : ((thisColumn > otherColumn) ? 1 : 0);
-                        int columnResult = columnComparison;
+                        int columnResult = (thisColumn < otherColumn) ? -1 : ((thisColumn > otherColumn) ? 1 : 0);
                         if (columnResult < 0)
                         {
                             return columnResult;
@@ -525,12 +521,11 @@ public static partial class Parser
             error error = (error)obj;
             if (this != null)
             {
-                if ((error)obj != null)
+                if (error != null)
                 {
                     int thisRow = RowValue;
                     int otherRow = error.RowValue;
-                    int rowComparison = (thisRow < otherRow) ? -1 : ((thisRow > otherRow) ? 1 : 0);
-                    int rowResult = rowComparison;
+                    int rowResult = (thisRow < otherRow) ? -1 : ((thisRow > otherRow) ? 1 : 0);
                     if (rowResult < 0)
                     {
                         return rowResult;
@@ -543,8 +538,7 @@ public static partial class Parser
                     {
                         int thisColumn = ColumnValue;
                         int otherColumn = error.ColumnValue;
-                        int columnComparison = (thisColumn < otherColumn) ? -1 : ((thisColumn > otherColumn) ? 1 : 0);
-                        int columnResult = columnComparison;
+                        int columnResult = (thisColumn < otherColumn) ? -1 : ((thisColumn > otherColumn) ? 1 : 0);
                         if (columnResult < 0)
                         {
                             return columnResult;
@@ -563,7 +557,7 @@ public static partial class Parser
             }
             else
             {
-                if ((error)obj != null)
+                if (error != null)
                 {
                     return -1;
                 }
@@ -592,8 +586,8 @@ public static partial class Parser
                 // Changing the order or the constants changes every hash value, but equal errors
                 // still hash equally.
                 hash = (seed + (textHash + (hash << 6) + (hash >> 2)));
-                hash = -1640531527 + (ColumnValue + (hash << 6) + (hash >> 2));
-                hash = -1640531527 + (RowValue + (hash << 6) + (hash >> 2));
+                hash = seed + (ColumnValue + (hash << 6) + (hash >> 2));
+                hash = seed + (RowValue + (hash << 6) + (hash >> 2));
                 return hash;
             }
             return 0;
@@ -601,8 +595,7 @@ public static partial class Parser
 
         public sealed override int GetHashCode()
         {
-            IEqualityComparer gchash = LanguagePrimitives.GenericEqualityComparer;
-            return this.GetHashCode(gchash);
+            return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
         }
 
         /// <summary>
@@ -620,12 +613,11 @@ public static partial class Parser
                 error error = obj as error;
                 if (error != null)
                 {
-                    error error2 = error;
-                    if (this.RowValue == error2.RowValue)
+                    if (this.RowValue == error.RowValue)
                     {
-                        if (this.ColumnValue == error2.ColumnValue)
+                        if (this.ColumnValue == error.ColumnValue)
                         {
-                            return string.Equals(this.TextValue, error2.TextValue);
+                            return string.Equals(this.TextValue, error.TextValue);
                         }
                         return false;
                     }
@@ -700,8 +692,7 @@ public static partial class Parser
 
         public override FSharpFunc<int, string> Invoke(int value)
         {
-            FSharpFunc<int, string> tupledArg = this.Inner.Invoke(value);
-            return new IntFormatterStage(tupledArg);
+            return new IntFormatterStage(this.Inner.Invoke(value));
         }
     }
 
@@ -719,11 +710,10 @@ public static partial class Parser
         /// </summary>
         public override bool Invoke(char c)
         {
-            char c2 = c;
-            switch (c2)
+            switch (c)
             {
                 default:
-                    return c2 != '\r';
+                    return c != '\r';
                 case ' ':
                 case '\n':
                     break;

@@ -23,13 +23,13 @@ public static partial class Parser
             Tuple<string, string, string> parts = skipString
                 ? new Tuple<string, string, string>(s.Substring(0, i), s.Substring(0, i + str.Length), s.Substring(i + str.Length))
                 : new Tuple<string, string, string>(s.Substring(0, i), s.Substring(0, i), s.Substring(i));
-            string a = parts.Item1;
-            string b = parts.Item2;
-            string c = parts.Item3;
+            string before = parts.Item1;
+            string skipped = parts.Item2;
+            string rest = parts.Item3;
             // Consumed or empty is judged by the text the position moves past, so a marker found
             // at index 0 and skipped with skipString counts as consumed.
-            if (b.Length > 0) return Result<string>.NewOkConsumed(a, new Tuple<string, Tuple<int, int>>(c, move(b, p)));
-            return Result<string>.NewOkEmpty(a, new Tuple<string, Tuple<int, int>>(c, move(b, p)));
+            if (skipped.Length > 0) return Result<string>.NewOkConsumed(before, new Tuple<string, Tuple<int, int>>(rest, move(skipped, p)));
+            return Result<string>.NewOkEmpty(before, new Tuple<string, Tuple<int, int>>(rest, move(skipped, p)));
         }
         catch (Exception)
         {

@@ -102,12 +102,12 @@ namespace Parsing {
       // "-1.5e3" the parts are (("-", "1"), "5"), ("", "3"), and the value is -1500.
       Float = op_LessQmarkGreater<double>(guarded<double, Tuple<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>>(ParseFloat.Instance, pTry<Tuple<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>>(op_DotGreaterGreaterDot<Tuple<Tuple<string, string>, FSharpOption<string>>, FSharpOption<Tuple<string, string>>>(op_DotGreaterGreaterDot<Tuple<string, string>, FSharpOption<string>>(op_DotGreaterGreaterDot<string, string>(Parser.sign, Parser.digits1), opt<string>(pTry<string>(op_GreaterGreaterDot<string, string>(pstring("."), Parser.digits1)))), opt<Tuple<string, string>>(pTry<Tuple<string, string>>(op_DotGreaterGreaterDot<string, string>(op_GreaterGreaterDot<string, string>(op_LessBarGreater<string>(pstring("e"), pstring("E")), Parser.opt_sign), Parser.digits1)))))), "a float");
       Letter = LetterParser.Instance;
-      FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> whitespace = Parser.linebreak;
+      FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> lineBreak = Parser.linebreak;
       FSharpFunc<char, bool> isWs = IsWhiteSpaceChar.Instance;
       // A line break is tried before a single blank character, so "\r\n" is consumed as one unit.
-      WhiteSpace = op_LessQmarkGreater<Unit>(op_LessBarGreater<Unit>(whitespace, new SkipCharParser(isWs)), "a white space");
-      FSharpFunc<char, bool> isWs2 = AlwaysTrue.Instance;
-      AnyChar = op_LessQmarkGreater<Unit>(new SkipCharParserAlt(isWs2), "any char");
+      WhiteSpace = op_LessQmarkGreater<Unit>(op_LessBarGreater<Unit>(lineBreak, new SkipCharParser(isWs)), "a white space");
+      FSharpFunc<char, bool> isAnyChar = AlwaysTrue.Instance;
+      AnyChar = op_LessQmarkGreater<Unit>(new SkipCharParserAlt(isAnyChar), "any char");
       string[] lineSeparators2 = Parser.lineSeparators;
       // A null array here throws inside the static constructor, so the first use of any member of
       // this class fails with a TypeInitializationException.
@@ -129,10 +129,10 @@ namespace Parsing {
       // ends cleanly.
       LineEnd = op_LessBarGreater<Unit>(ForwardUnitParser.Instance, Parser.eof);
       FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> lineComment = Parser.keyword.Invoke("//");
-      FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> op = op_LessBarGreater<Unit>(Parser.linebreak, Parser.eof);
+      FSharpFunc<Tuple<string, Tuple<int, int>>, Result<Unit>> lineBreakOrEnd = op_LessBarGreater<Unit>(Parser.linebreak, Parser.eof);
       // After "//", every character up to a line break or the end of input is consumed. The break
       // itself is left for the caller, and the collected units are dropped.
-      LineComment = op_BarGreaterGreater<FSharpList<Unit>, Unit>(op_GreaterGreaterGreaterGreater<Unit, FSharpList<Unit>>(lineComment, new AnyCharsUntilParser(op)), DiscardUnitListFunc.Instance);
+      LineComment = op_BarGreaterGreater<FSharpList<Unit>, Unit>(op_GreaterGreaterGreaterGreater<Unit, FSharpList<Unit>>(lineComment, new AnyCharsUntilParser(lineBreakOrEnd)), DiscardUnitListFunc.Instance);
       Spaces = SkipWhitespaceAndComments.Instance;
       Spaces1 = SkipWhitespaceAndCommentsAtLeastOne.Instance;
       // The first character must be a letter, and identifier characters may follow. Both runs are
