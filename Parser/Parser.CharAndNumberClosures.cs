@@ -1,7 +1,6 @@
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
-using System.Linq;
 
 /// <summary>
 /// A small monadic parser combinator.

@@ -1,10 +1,6 @@
 using System;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using static Microsoft.FSharp.Core.ExtraTopLevelOperators;
-using static Microsoft.FSharp.Core.LanguagePrimitives;
-using static Microsoft.FSharp.Core.Operators;
-using static Microsoft.FSharp.Core.PrintfModule;
 
 public static partial class Parser
 {

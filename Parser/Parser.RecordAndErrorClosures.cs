@@ -2,7 +2,6 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using LanguagePrimitives = global::Microsoft.FSharp.Core.LanguagePrimitives;
 using ExtraTopLevelOperators = global::Microsoft.FSharp.Core.ExtraTopLevelOperators;
 
