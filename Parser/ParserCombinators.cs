@@ -510,25 +510,25 @@ public static partial class Parser
         }
     }
 
-    public static bool isLetter(char arg00)
+    public static bool isLetter(char c)
     {
 
-        return char.IsLetter(arg00);
+        return char.IsLetter(c);
     }
 
     /// <summary>
     /// char.IsDigit accepts any Unicode decimal digit, not just ASCII 0-9.
     /// </summary>
-    public static bool isDigit(char arg00)
+    public static bool isDigit(char c)
     {
 
-        return char.IsDigit(arg00);
+        return char.IsDigit(c);
     }
 
-    public static bool isWhiteSpace(char arg00)
+    public static bool isWhiteSpace(char c)
     {
 
-        return char.IsWhiteSpace(arg00);
+        return char.IsWhiteSpace(c);
     }
 
     /// <summary>

@@ -121,7 +121,7 @@ namespace RulesDSD
       /// Callers that key lists by index can pass this where a two-argument mapper is expected and
       /// still get a plain element-wise map.
       /// </summary>
-      public override global::Microsoft.FSharp.Collections.FSharpList<t> Invoke(int _arg19, global::Microsoft.FSharp.Collections.FSharpList<s> list)
+      public override global::Microsoft.FSharp.Collections.FSharpList<t> Invoke(int _index, global::Microsoft.FSharp.Collections.FSharpList<s> list)
       {
         // The index argument is dropped, so the same list under indices 0 and 7 maps to equal
         // results. An empty list maps to an empty list, and f is never called for it.
@@ -148,7 +148,7 @@ namespace RulesDSD
       /// The state comes first, then the index, then the list, matching how a fold over indexed
       /// entries passes its arguments; reordering the parameters would break that call shape.
       /// </summary>
-      public override State Invoke(State st, int _arg20, global::Microsoft.FSharp.Collections.FSharpList<s> x)
+      public override State Invoke(State st, int _index, global::Microsoft.FSharp.Collections.FSharpList<s> x)
       {
         // The fold runs left to right over the list only, starting from st; the integer index
         // plays no part, so two entries with equal lists but different indices fold to the same
